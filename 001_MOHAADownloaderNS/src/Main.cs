@@ -927,7 +927,7 @@ namespace MOHAADownloaderNS
 
         private void launchMOHAAButton_Click(object sender, EventArgs e)
         {
-            launchMOHAA(MOHAAPath + "\\MOHAA.EXE");
+            launchMOHAA(MOHAAPath + "\\MOHAA.exe");
         }
 
         private void launchMOHSPButton_Click(object sender, EventArgs e)
