@@ -96,7 +96,7 @@ namespace MOHAADownloaderNS
             this.questionmarkLabel.Name = "questionmarkLabel";
             this.questionmarkLabel.Size = new System.Drawing.Size(420, 32);
             this.questionmarkLabel.TabIndex = 5;
-            this.questionmarkLabel.Text = "Some of the package's files match; it may be partly installed or changed.";
+            this.questionmarkLabel.Text = "Some of the package's files match.";
             this.questionmarkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // info_i_markPictureBox
