@@ -278,6 +278,47 @@ namespace Tests
         }
 
         [Test]
+        public void InstallAndUninstallKeepToTheGameFolderAndTheHashes()
+        {
+            string inner = GameFile("inner");
+            Directory.CreateDirectory(inner);
+            File.WriteAllText(Path.Combine(inner, "MOHAA.exe"), "");
+            File.WriteAllText(runPath + "options.txt", inner);
+            Open();
+            MOHAAFile sound = Def("Beta Sound Fix").MOHAAFiles[0];
+            sound.RelativeDirectory = "..\\mohdl_temp\\main"; // the unpacked file, and the same path beside the game folder
+            sound.CreateBackup = false;
+            Def("Beta Sound Fix").MOHAAFiles[1].MD5Hash = "0";
+
+            ClickCell(6, "Beta Sound Fix");
+
+            Assert.IsFalse(File.Exists(GameFile("mohdl_temp/main/pak_sound.pk3")));
+            Assert.IsFalse(File.Exists(Path.Combine(inner, "main/sound/beta_soundfix.txt")));
+            Assert.AreEqual(2, dialogs.Count(d => d.Contains("was NOT installed")));
+            Assert.IsNull(SuccessText());
+
+            Directory.CreateDirectory(GameFile("mohdl_temp/main"));
+            File.Copy(runPath + "mohdl_temp/main/pak_sound.pk3", GameFile("mohdl_temp/main/pak_sound.pk3"));
+            ClickCell(7, "Beta Sound Fix");
+            Assert.IsTrue(File.Exists(GameFile("mohdl_temp/main/pak_sound.pk3")));
+        }
+
+        [Test]
+        public void InfoOpensOnlyAWebLink()
+        {
+            Open();
+            string program = GameFile("info.sh");
+            File.WriteAllText(program, "#!/bin/sh\ntouch \"" + program + ".started\"\n");
+            Process.Start("chmod", "+x \"" + program + "\"").WaitForExit();
+            Def("Beta Sound Fix").InfoURL = program;
+
+            ClickCell(5, "Beta Sound Fix");
+
+            Thread.Sleep(1000);
+            Assert.IsFalse(File.Exists(program + ".started"));
+        }
+
+        [Test]
         public void DoubleClickShowsTheDescription()
         {
             Open();

@@ -15,6 +15,7 @@ namespace Tests
         [TestCase("172.31.255.1", false)]
         [TestCase("172.15.0.1", true)]
         [TestCase("172.32.0.1", true)]
+        [TestCase("172.x", true)]
         public void IsValidIPRefusesEmptyLoopbackAndPrivateRanges(string ip, bool valid)
         {
             Assert.AreEqual(valid, ValidationHelper.IsValidIP(ip));

@@ -105,6 +105,11 @@ namespace Tests
             Assert.IsTrue((bool)parse.Invoke(integration, new object[] { ini }));
             CollectionAssert.AreEqual(new[] { "[Other]", "4114=keep", "[GameInstallDir]", "4150=D:\\MOH", "4114=D:\\MOH", "4152=D:\\MOH" }, File.ReadAllLines(ini));
 
+            // missing keys go into [GameInstallDir] and a later section keeps its own
+            File.WriteAllText(ini, "[GameInstallDir]\n4114=old\n[Other]\n4152=keep\n");
+            Assert.IsTrue((bool)parse.Invoke(integration, new object[] { ini }));
+            CollectionAssert.AreEqual(new[] { "[GameInstallDir]", "4114=D:\\MOH", "4152=D:\\MOH", "4150=D:\\MOH", "[Other]", "4152=keep" }, File.ReadAllLines(ini));
+
             // an empty file stays empty
             File.WriteAllText(ini, "");
             Assert.IsFalse((bool)parse.Invoke(integration, new object[] { ini }));

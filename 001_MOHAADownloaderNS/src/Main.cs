@@ -465,6 +465,13 @@ namespace MOHAADownloaderNS
             }
         }
 
+        // a path built from the download definition must stay inside the folder it is joined to
+        private bool isInsideFolder(string path, string folder)
+        {
+            string folderFullPath = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(folderFullPath, StringComparison.OrdinalIgnoreCase);
+        }
+
         public string ToHex(byte[] bytes, bool upperCase)
         {
             StringBuilder result = new StringBuilder(bytes.Length * 2);
@@ -524,6 +531,7 @@ namespace MOHAADownloaderNS
             }
             catch
             {
+                MessageBox.Show("Unable to download the list of available downloads!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return JSON;
@@ -590,7 +598,10 @@ namespace MOHAADownloaderNS
                         {
                             MOHDownloadDef DLRecord = AvailableDownloads.Where(c => c.Name == DLName).First();
 
-                            if (!string.IsNullOrEmpty(DLRecord.InfoURL))
+                            Uri infoUri;
+
+                            // open only a web link, never a program or file that the download list names
+                            if (Uri.TryCreate(DLRecord.InfoURL, UriKind.Absolute, out infoUri) && (infoUri.Scheme == Uri.UriSchemeHttp || infoUri.Scheme == Uri.UriSchemeHttps))
                             {
                                 Process.Start(DLRecord.InfoURL);
                             }
@@ -608,6 +619,8 @@ namespace MOHAADownloaderNS
         private void installFiles(MOHDownloadDef download)
         {
             string rootDirectory = runPath + "\\" + MOHDLTempDir;
+            if (System.IO.Directory.Exists(rootDirectory))
+                System.IO.Directory.Delete(rootDirectory, true); // no files of an earlier install are taken for this one
             System.IO.Directory.CreateDirectory(rootDirectory);
             int errors = 0;
 
@@ -671,6 +684,13 @@ namespace MOHAADownloaderNS
 
                         if (File.Exists(unpackedFile))
                         {
+                            if (!isInsideFolder(loc, MOHAAPath) || getMD5Hash(unpackedFile) != file.MD5Hash)
+                            {
+                                errors = errors + 1;
+                                MessageBox.Show(loc + " was NOT installed because it lies outside the game folder or does not match the MD5 hash of the download definition!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                continue;
+                            }
+
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(loc));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(unpackedFile));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(diffloc));
@@ -697,6 +717,13 @@ namespace MOHAADownloaderNS
 
                         if (File.Exists(unpackedFile))
                         {
+                            if (!isInsideFolder(loc, MOHAAPath) || getMD5Hash(unpackedFile) != file.MD5Hash)
+                            {
+                                errors = errors + 1;
+                                MessageBox.Show(loc + " was NOT installed because it lies outside the game folder or does not match the MD5 hash of the download definition!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                continue;
+                            }
+
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(loc));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(unpackedFile));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(diffloc));
@@ -723,6 +750,13 @@ namespace MOHAADownloaderNS
 
                         if (File.Exists(unpackedFile))
                         {
+                            if (!isInsideFolder(loc, MOHAAPath) || getMD5Hash(unpackedFile) != file.MD5Hash)
+                            {
+                                errors = errors + 1;
+                                MessageBox.Show(loc + " was NOT installed because it lies outside the game folder or does not match the MD5 hash of the download definition!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                continue;
+                            }
+
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(loc));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(unpackedFile));
                             System.IO.Directory.CreateDirectory(Path.GetDirectoryName(diffloc));
@@ -747,9 +781,10 @@ namespace MOHAADownloaderNS
         public static void UnZip(string zipFile, string folderPath)
         {
             ZipFile file = null;
+            FileStream fs = null;
             try
             {
-                FileStream fs = File.OpenRead(zipFile);
+                fs = File.OpenRead(zipFile);
                 file = new ZipFile(fs);
 
                 string baseFullPath = Path.GetFullPath(folderPath);
@@ -789,6 +824,10 @@ namespace MOHAADownloaderNS
                 {
                     file.IsStreamOwner = true; // Makes close also shut the underlying stream
                     file.Close(); // Ensure we release resources
+                }
+                else if (fs != null)
+                {
+                    fs.Close(); // the zip could not be read, so only the stream is open
                 }
             }
         }
@@ -849,7 +888,12 @@ namespace MOHAADownloaderNS
             string loc = MOHAAPath + "\\" + (string.IsNullOrEmpty(RelativeDir) ? "" : (RelativeDir + "\\")) + FileName;
             string diffloc = MOHAAPath + "\\" + MOHDLBackupDir + "\\" + (string.IsNullOrEmpty(RelativeDir) ? "" : (RelativeDir + "\\")) + FileName;
 
-            if (File.Exists(loc))
+            if (File.Exists(loc) && !isInsideFolder(loc, MOHAAPath))
+            {
+                MD5MismatchErrors = MD5MismatchErrors + 1;
+                MD5MismatchErrorStr = MD5MismatchErrorStr + loc + " was NOT removed because it lies outside the game folder!\r\n\r\n";
+            }
+            else if (File.Exists(loc))
             {
                 string md5Hash = getMD5Hash(loc);
 

@@ -64,6 +64,8 @@ namespace XfireManualDetect {
         /// </summary>
         private bool parseFileAndUpdateIni(string xfirePath) {
             bool foundGIDHeader = false;
+            bool inGIDSection = false;
+            int endOfGIDSection = 0;
             bool foundMOHAA = false;
             bool foundPoh = false;
             bool foundPoo = false;
@@ -75,12 +77,14 @@ namespace XfireManualDetect {
             while ((readLine = readFile.ReadLine()) != null) {
                 if (readLine.StartsWith("[GameInstallDir]")) {
                     foundGIDHeader = true;
+                    inGIDSection = true;
                     slotsFilledIn++;
+                } else if (readLine.StartsWith("[")) {
+                    inGIDSection = false;
                 }
-                // Keys are only replaced after the header is seen; the same numbers in an earlier
-                // section stay untouched. Later sections are also scanned, because the flag never
-                // resets.
-                if (foundGIDHeader) {
+                // Keys are only replaced inside [GameInstallDir]; the same numbers in other
+                // sections stay untouched.
+                if (inGIDSection) {
                     if (readLine.StartsWith("4114=")) {
                         foundMOHAA = true;
                         readLine = "4114=" + MOHPath;
@@ -96,27 +100,29 @@ namespace XfireManualDetect {
                     }
                 }
                 fileLines.Add(readLine);
+                if (inGIDSection) endOfGIDSection = fileLines.Count;
             }
             readFile.Close();
 
             // An empty file gets nothing appended, so it is rewritten empty and the count stays 0.
             if (fileLines.Count > 0) {
                 if (!foundGIDHeader) {
-                    // Appended keys land at the end of the file, which is only inside
-                    // [GameInstallDir] when that section is last or newly added.
+                    // A missing section is added at the end of the file; missing keys are
+                    // inserted at the end of the section.
                     fileLines.Add("[GameInstallDir]");
+                    endOfGIDSection = fileLines.Count;
                     slotsFilledIn++;
                 }
                 if (!foundMOHAA) {
-                    fileLines.Add("4114=" + MOHPath);
+                    fileLines.Insert(endOfGIDSection++, "4114=" + MOHPath);
                     slotsFilledIn++;
                 }
                 if (!foundPoh) {
-                    fileLines.Add("4152=" + MOHPath);
+                    fileLines.Insert(endOfGIDSection++, "4152=" + MOHPath);
                     slotsFilledIn++;
                 }
                 if (!foundPoo) {
-                    fileLines.Add("4150=" + MOHPath);
+                    fileLines.Insert(endOfGIDSection++, "4150=" + MOHPath);
                     slotsFilledIn++;
                 }
             }

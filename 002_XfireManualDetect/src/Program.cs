@@ -65,8 +65,14 @@ namespace XfireManualDetect {
 
                 outputFinish();
                 return;
-            } else {
+            } else if (xfireIni.xfirePath == string.Empty) {
                 Console.WriteLine("No changes were made because Xfire's configuration file was not found on this system. Is Xfire installed?");
+                Console.WriteLine();
+
+                outputFinish();
+                return;
+            } else {
+                Console.WriteLine("Xfire's configuration file " + xfireIni.xfirePath + " was rewritten, but its [GameInstallDir] entries were not each set exactly once. Please check it; a backup was saved beside it.");
                 Console.WriteLine();
 
                 outputFinish();

@@ -40,14 +40,14 @@ namespace MOHQueryLauncher.Classes.Helpers
                 return false;
             }
 
-            // Only 172.16.x.x to 172.31.x.x is private, so the second octet is parsed; an input
-            // like "172" or "172.x" throws here instead of returning false.
+            // Only 172.16.x.x to 172.31.x.x is private, so the second octet is parsed; a second
+            // part that is no number, as in "172.x", is no private address.
             if (p.StartsWith("172."))
             {
                 string[] local = p.Split('.');
-                int second = Convert.ToInt32(local[1]);
+                int second;
 
-                if (second >= 16 && second <= 31)
+                if (int.TryParse(local[1], out second) && second >= 16 && second <= 31)
                 {
                     return false;
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace MOHAADownloaderNS.Classes
 {
@@ -14,8 +15,12 @@ namespace MOHAADownloaderNS.Classes
         public string MOHAADownloadURL { get; set; }
         public string MOHSHDownloadURL { get; set; }
         public string MOHBTDownloadURL { get; set; }
-        public List<MOHAAFile> MOHAAFiles { get; set; }
-        public List<MOHSHFile> MOHSHFiles { get; set; }
-        public List<MOHBTFile> MOHBTFiles { get; set; }
+        // a game without files has an empty list, also where downloads.txt leaves it out or null
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public List<MOHAAFile> MOHAAFiles { get; set; } = new List<MOHAAFile>();
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public List<MOHSHFile> MOHSHFiles { get; set; } = new List<MOHSHFile>();
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public List<MOHBTFile> MOHBTFiles { get; set; } = new List<MOHBTFile>();
     }
 }
