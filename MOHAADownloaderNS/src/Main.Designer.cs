@@ -56,7 +56,7 @@ namespace MOHAADownloaderNS
             this.insMOHBT = new System.Windows.Forms.DataGridViewImageColumn();
             this.infoCL = new System.Windows.Forms.DataGridViewImageColumn();
             this.install = new System.Windows.Forms.DataGridViewButtonColumn();
-            this.unins2 = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.unins = new System.Windows.Forms.DataGridViewButtonColumn();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iconKeyMapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMOHDownloaderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -254,7 +254,7 @@ namespace MOHAADownloaderNS
             this.insMOHBT,
             this.infoCL,
             this.install,
-            this.unins2});
+            this.unins});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -334,12 +334,12 @@ namespace MOHAADownloaderNS
             this.install.ReadOnly = true;
             this.install.Width = 60;
             // 
-            // unins2
+            // unins
             // 
-            this.unins2.HeaderText = "Uninstall";
-            this.unins2.Name = "unins2";
-            this.unins2.ReadOnly = true;
-            this.unins2.Width = 75;
+            this.unins.HeaderText = "Uninstall";
+            this.unins.Name = "unins";
+            this.unins.ReadOnly = true;
+            this.unins.Width = 75;
             // 
             // helpToolStripMenuItem
             // 
@@ -419,7 +419,6 @@ namespace MOHAADownloaderNS
         private System.Windows.Forms.Button launchMOHSPButton;
         private System.Windows.Forms.Button launchMOHBRButton;
         private System.Windows.Forms.DataGridView DataGrid;
-        private System.Windows.Forms.DataGridViewButtonColumn unins;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
         private System.Windows.Forms.Button detectButton;
         private System.Windows.Forms.DataGridViewTextBoxColumn dlName;
@@ -429,7 +428,7 @@ namespace MOHAADownloaderNS
         private System.Windows.Forms.DataGridViewImageColumn insMOHBT;
         private System.Windows.Forms.DataGridViewImageColumn infoCL;
         private System.Windows.Forms.DataGridViewButtonColumn install;
-        private System.Windows.Forms.DataGridViewButtonColumn unins2;
+        private System.Windows.Forms.DataGridViewButtonColumn unins;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem iconKeyMapToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutMOHDownloaderToolStripMenuItem;

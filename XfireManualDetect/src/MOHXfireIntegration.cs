@@ -67,8 +67,8 @@ namespace XfireManualDetect {
             bool inGIDSection = false;
             int endOfGIDSection = 0;
             bool foundMOHAA = false;
-            bool foundPoh = false;
-            bool foundPoo = false;
+            bool found4152 = false;
+            bool found4150 = false;
             int slotsFilledIn = 0;
 
             List<string> fileLines = new List<string>();
@@ -90,11 +90,11 @@ namespace XfireManualDetect {
                         readLine = "4114=" + MOHPath;
                         slotsFilledIn++;
                     } else if (readLine.StartsWith("4152=")) {
-                        foundPoh = true;
+                        found4152 = true;
                         readLine = "4152=" + MOHPath;
                         slotsFilledIn++;
                     } else if (readLine.StartsWith("4150=")) {
-                        foundPoo = true;
+                        found4150 = true;
                         readLine = "4150=" + MOHPath;
                         slotsFilledIn++;
                     }
@@ -117,11 +117,11 @@ namespace XfireManualDetect {
                     fileLines.Insert(endOfGIDSection++, "4114=" + MOHPath);
                     slotsFilledIn++;
                 }
-                if (!foundPoh) {
+                if (!found4152) {
                     fileLines.Insert(endOfGIDSection++, "4152=" + MOHPath);
                     slotsFilledIn++;
                 }
-                if (!foundPoo) {
+                if (!found4150) {
                     fileLines.Insert(endOfGIDSection++, "4150=" + MOHPath);
                     slotsFilledIn++;
                 }

@@ -13,12 +13,12 @@ namespace XfireManualDetect {
             foreach (var arg in args) {
                 // Quotes are stripped but case is kept, so the "MOHPath=" prefix and "silent" only
                 // match as typed.
-                string argToLower = arg.Replace("\"", "").Replace("'", "");
-                if (argToLower.StartsWith("MOHPath=")) {
+                string unquotedArg = arg.Replace("\"", "").Replace("'", "");
+                if (unquotedArg.StartsWith("MOHPath=")) {
                     // Everything after the first '=' is taken, so a path that itself contains '='
                     // survives intact.
-                    passedMOHPath = argToLower.Substring(argToLower.IndexOf("=") + 1);
-                } else if (argToLower == "silent") {
+                    passedMOHPath = unquotedArg.Substring(unquotedArg.IndexOf("=") + 1);
+                } else if (unquotedArg == "silent") {
                     silentFlag = true;
                 }
             }
