@@ -268,7 +268,7 @@ namespace MOHAADownloaderNS
 
                 if (lastSelectedRow >= 0 && lastSelectedRow < DataGrid.Rows.Count)
                 {
-                    DataGrid.CurrentCell = DataGrid.Rows[lastSelectedRow].Cells[1];
+                    DataGrid.CurrentCell = DataGrid.Rows[lastSelectedRow].Cells[descColumn];
                     DataGrid.Rows[lastSelectedRow].Selected = true;
                 }
             }
@@ -846,8 +846,7 @@ namespace MOHAADownloaderNS
             // process equals the amount of errors/total files to see if the def
             // works on the binaries of the detected installed and supported games
             //  (or any games that we work with)
-            int totalFilesToCheck = ((download.MOHAAFiles == null) ? 0 : download.MOHAAFiles.Count(
-                )) + ((download.MOHSHFiles == null) ? 0 : download.MOHSHFiles.Count()) + ((download.MOHBTFiles == null) ? 0 : download.MOHBTFiles.Count());
+            int totalFilesToCheck = ((download.MOHAAFiles == null) ? 0 : download.MOHAAFiles.Count()) + ((download.MOHSHFiles == null) ? 0 : download.MOHSHFiles.Count()) + ((download.MOHBTFiles == null) ? 0 : download.MOHBTFiles.Count());
 
 
             foreach (MOHAAFile file in download.MOHAAFiles)
@@ -992,7 +991,7 @@ namespace MOHAADownloaderNS
                 startInfo.WorkingDirectory = MOHAAPath;
                 startInfo.FileName = path;
 
-                Process process = Process.Start(startInfo);
+                Process.Start(startInfo);
             }
             else
             {

@@ -20,7 +20,7 @@ namespace XfireManualDetect {
         /// </summary>
         public void DetectXfireRoamingPath() {
             //Detect the Xfire roaming path
-            roamingDirPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).ToString() + @"\Xfire";
+            roamingDirPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Xfire";
             if (Directory.Exists(roamingDirPath) && File.Exists(roamingDirPath + @"\XfireUser.ini")) {
                 //Xfire Roaming Directory Found!
                 xfirePath = roamingDirPath + @"\XfireUser.ini";
@@ -53,8 +53,7 @@ namespace XfireManualDetect {
                 File.Copy(xfirePath, xfirePath + dateTimeOutput);
             } catch { }
 
-            bool success = parseFileAndUpdateIni(xfirePath);
-            return success;
+            return parseFileAndUpdateIni(xfirePath);
         }
 
         /// <summary>

@@ -104,12 +104,8 @@ namespace XfireManualDetect {
         }
 
         private static string detectMOHPath() {
-            string mohPath = "";
-
             // Returns null when the key or the "basepath" value is absent.
-            mohPath = (string)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\2015\\MOHAA", "basepath", null);
-
-            return mohPath;
+            return (string)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\2015\\MOHAA", "basepath", null);
         }
     }
 }
